@@ -1,7 +1,6 @@
 using System;
 using System.Collections;
 using UnityEngine.UI;
-using psdcsharp;
 using UnityEngine;
 using cn.sharesdk.unity3d;
 using UnityEngine.SceneManagement;
