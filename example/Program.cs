@@ -110,11 +110,14 @@ public static class Example
 			Sound(sound);
 		for (int i = 1; i <= 5; i++)
 			Pic("xin_" + i).sprite = Resources.Load("icon_heart_dimmed", typeof(Sprite)) as Sprite;
-		foreach (string pic in new[] { "Easy", "Hard", "English", "Chinese", "TimePic" })
+		foreach (string pic in new[] { "Easy", "Hard", "English", "Chinese" })
 			Pic(pic);
+		Pic("TimePic").transform.localScale = Vector3.one * 0.4049881f;
 		Pic("Help").sprite = Resources.Load("btn_cicle_help_red", typeof(Sprite)) as Sprite;
 		Pic("Menu").sprite = Resources.Load("btn_cicle_menu_red", typeof(Sprite)) as Sprite;
-		Pic("RepairdListenPic").gameObject.AddComponent<Button>();
+		Image listen = Pic("RepairdListenPic");
+		listen.gameObject.AddComponent<Button>();
+		listen.transform.localScale = Vector3.one * 0.4049881f;
 		Obj("UnityAds").AddComponent<unity3dAds>();
 		GameObject helpers = Obj("Helpers");
 		helpers.AddComponent<FreeCoinITween>();
@@ -192,8 +195,10 @@ public static class Example
 		ui.shopwindow = Obj("shopwindow", false);
 		ui.CaremaObject = camera;
 		ui.repeatcount = Label("RepaiirdTime");
+		ui.repeatcount.transform.localScale = Vector3.one * 2.469207f;
 		ui.scoreObject = play.scoreText.gameObject;
 		ui.timeCount = Label("TimeCount");
+		ui.timeCount.transform.localScale = Vector3.one * 2.469207f;
 		ui.loseORplease = play.loseORplease;
 		ui.mission = Label("mission");
 		ui.DaoJiTimeObject = play.DaoJiTimeObject;

@@ -270,8 +270,8 @@ public class playlist : MonoBehaviour {
 			}
 			for (int i = 0; i < 5 + levelhearcount; i++)
 			{
-				// The int overload excludes the upper bound, so j is 0 to 3.
-				int j = UnityEngine.Random.Range(0, 4);
+				// The int overload excludes the upper bound, so j is 0 to 4.
+				int j = UnityEngine.Random.Range(0, LastNameList.Length);
 				qvalue = LastNameList[j];//从列表中
 				buttonlist.Add(qvalue);//添加
 				// pu is a dash-joined string that is split into pus before playback.
@@ -476,10 +476,10 @@ public class playlist : MonoBehaviour {
 			GameObject.Find("buttonaudio").GetComponent<AudioSource>().Play();
 			if (buttonlistnew.Count == 0)
 			{
-				yanhuapao_2.SendMessage("GoFire");
 				buttonlistnew.Add("Ri");
 				if (pus[0] == "Ri")
 				{
+					yanhuapao_2.SendMessage("GoFire");
 					AddScore(ScroeMore);
 					GameObject.Find("p2button").SendMessage("turnpic", 1);
 					GameObject.Find("debug").gameObject.GetComponent<Text>().text = "Ri对了"+pus[0];

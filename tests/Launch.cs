@@ -84,6 +84,8 @@ public sealed class Launch : IDisposable
 	}
 
 	public void Tap(string note) => Send("Main Camera." + note);
+	public static string Other(string note) => note == "Do" ? "Ri" : "Do";
+	public static string[] Sounds(string log) => log.Split('\n').Where(l => l.StartsWith("Sound: ")).Select(l => l.Substring(7)).ToArray();
 
 	public void Dispose()
 	{
