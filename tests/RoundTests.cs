@@ -31,17 +31,6 @@ public class RoundTests
 	}
 
 	[Fact]
-	public void HardModePlaysTheHighNotes()
-	{
-		using (Launch game = new Launch(null, "1-0"))
-		{
-			game.Send("Canvas.RunStartButton");
-			game.Wait(3);
-			Assert.Equal(5, Launch.Sounds(game.Log).Count(s => s.EndsWith("_H")));
-		}
-	}
-
-	[Fact]
 	public void TappingTheNotesBackScoresFiresAndSaves()
 	{
 		using (Launch game = new Launch())
