@@ -232,14 +232,13 @@ public class UiControll : MonoBehaviour
 	}
 
 	/// <summary>
-	/// The saved total grows by playlist.Level while the label grows by 200, so the two can
-	/// disagree until the label is reloaded.
+	/// The saved total and the label both grow by 200.
 	/// </summary>
 	public void addcoinOK ()
 	{
 		Debug.Log ("111111111111111");
 		mayplayaddcoinads = false; 
-		playlist.Coincount += playlist.Level;
+		playlist.Coincount += 200;
 		CoinTextValue.text = (int.Parse (CoinTextValue.text) + 200).ToString ();
 		saveallchange ();
 		if (GameChineseOrEnglish) {
