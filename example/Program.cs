@@ -1,6 +1,7 @@
 // The engine's part: builds the scenes that the scripts expect, as the editor would, boots the
 // game as it boots on a phone and takes typed commands in place of taps and native messages.
 using System;
+using System.Globalization;
 using cn.sharesdk.unity3d;
 using cn.sharesdk.unity3d.sdkporter;
 using UnityEngine;
@@ -35,7 +36,7 @@ public static class Example
 	{
 		command = command.Trim();
 		if (command.StartsWith("wait "))
-			Engine.Run(float.Parse(command.Substring(5)));
+			Engine.Run(float.Parse(command.Substring(5), CultureInfo.InvariantCulture));
 		else if (command == "show")
 			Show();
 		else if (command.Contains("."))

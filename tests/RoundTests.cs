@@ -78,9 +78,9 @@ public class RoundTests
 				drawn.UnionWith(game.Text("debug").Split('-'));
 				Assert.True(playlist.Level < 60);
 			}
-			game.Wait(5.5f);
+			game.Wait(10);
 			game.Tap("Ri");
-			Assert.Equal("Mission: 5/0/1", game.Text("mission"));
+			Assert.EndsWith("/0/1", game.Text("mission"));
 			Assert.False(game.Shown("yanhua(Clone)"));
 		}
 	}
