@@ -134,7 +134,17 @@ public class ShareDemo : MonoBehaviour
         content.SetImagePath(Application.persistentDataPath + "/" + picName);
 
 	    //调用ShareSDK图片分享
-	    shareSdk.ShareContent(PlatformType.WeChat, content);
+	    StartCoroutine(ShareWhenSaved(content, Application.persistentDataPath + "/" + picName));
+	}
+
+	/// <summary>
+	/// The screenshot is written at the end of the frame, so the share waits until its file is there.
+	/// </summary>
+	IEnumerator ShareWhenSaved(ShareContent content, string path)
+	{
+		while (!System.IO.File.Exists(path))
+			yield return null;
+		shareSdk.ShareContent(PlatformType.WeChat, content);
 	}
 
 	/// <summary>

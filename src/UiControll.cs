@@ -44,6 +44,8 @@ public class UiControll : MonoBehaviour
 	private bool menuopen;
 	private bool helpopen;
 	private bool mayplayaddcoinads = true;
+	// Coins that a time or repeat buy has checked and its back* callback has not charged yet.
+	private int pendingcharge;
 	//UnityAds
 	[SerializeField]
 	bool enableTestMode;
@@ -64,7 +66,7 @@ public class UiControll : MonoBehaviour
 			string pathStr = null;
 			pathStr = Application.dataPath + "/Resources/GameData/";
 			if (Application.platform == RuntimePlatform.IPhonePlayer) {
-				pathStr = Application.persistentDataPath + "/";
+				pathStr = Application.persistentDataPath;
 				pathStr=pathStr.Substring(0,pathStr.LastIndexOf('/'))+"/Documents/";
 			} else if (Application.platform == RuntimePlatform.Android) {
 				pathStr = Application.persistentDataPath + "/";
@@ -123,7 +125,7 @@ public class UiControll : MonoBehaviour
 		}
 
 		// Set game ID for Unity Ads.
-		gameId = androidGameId;
+		gameId = Application.platform == RuntimePlatform.IPhonePlayer ? iosGameId : androidGameId;
 
 		// Validate game ID.
 		if (string.IsNullOrEmpty (gameId)) {
@@ -480,9 +482,9 @@ public class UiControll : MonoBehaviour
 	//购买生命
 	public void buyxincount ()
 	{
-		// Needs 200 coins or more; the label text is the balance that gets checked and must parse
-		// as an integer.
-		if (int.Parse (CoinTextValue.text) > 199) {
+		// Needs 200 coins or more; the label text, less the charges still pending, is the balance
+		// that gets checked, and must parse as an integer.
+		if (int.Parse (CoinTextValue.text) - pendingcharge > 199) {
 		CoinTextValue.text = (int.Parse (CoinTextValue.text) - 200).ToString ();
 			playlist.Coincount -= 200;
 			saveallchange ();
@@ -493,9 +495,9 @@ public class UiControll : MonoBehaviour
 	//购买时间
 	public void buytimecount ()
 	{
-		// The time and repeat buys only check the balance here; the charge, the item and the save
-		// happen 0.4 s later in the back* callbacks.
-		if (int.Parse (CoinTextValue.text) > 199) {
+		// The time and repeat buys only check the balance here and hold the 200 coins as pending;
+		// the charge, the item and the save happen 0.4 s later in the back* callbacks.
+		if (int.Parse (CoinTextValue.text) - pendingcharge > 199) {
 			iTween.ScaleTo (GameObject.Find ("TimePic").gameObject, iTween.Hash (
 				"scale", new Vector3 (0.6f,0.6f,0.6f), 
 				"time", 0.5f,
@@ -507,6 +509,7 @@ public class UiControll : MonoBehaviour
 				"delay", 0.1f,
 				"easetype", iTween.EaseType.spring));
 			GameObject.Find ("getitem").GetComponent<AudioSource> ().Play ();
+			pendingcharge += 200;
 			Invoke ("backvaluetimepic", 0.4f);
 		}
 	}
@@ -514,7 +517,7 @@ public class UiControll : MonoBehaviour
 	//购买回放
 	public void buyrepeatcount ()
 	{
-		if (int.Parse (CoinTextValue.text) > 199) {
+		if (int.Parse (CoinTextValue.text) - pendingcharge > 199) {
 			
 			iTween.ScaleTo (GameObject.Find ("RepairdListenPic").gameObject, iTween.Hash (
 				"scale", new Vector3 (0.6f,0.6f,0.6f), 
@@ -527,6 +530,7 @@ public class UiControll : MonoBehaviour
 				"delay", 0.1f,
 				"easetype", iTween.EaseType.spring));
 			GameObject.Find ("getitem").GetComponent<AudioSource> ().Play ();
+			pendingcharge += 200;
 			Invoke ("backvaluerepeatpic", 0.4f);
 		}
 	}
@@ -548,6 +552,7 @@ public class UiControll : MonoBehaviour
 			"delay", 0.1f,
 			"easetype", iTween.EaseType.spring));
 		CoinTextValue.text = (int.Parse (CoinTextValue.text) - 200).ToString ();
+		pendingcharge -= 200;
 		playlist.Coincount -= 200;
 		saveallchange ();
 	}
@@ -566,6 +571,7 @@ public class UiControll : MonoBehaviour
 			"delay", 0.1f,
 			"easetype", iTween.EaseType.spring));
 		CoinTextValue.text = (int.Parse (CoinTextValue.text) - 200).ToString ();
+		pendingcharge -= 200;
 		playlist.Coincount -= 200;
 		saveallchange ();
 	}

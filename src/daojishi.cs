@@ -34,10 +34,10 @@ public class daojishi : MonoBehaviour
 
 	IEnumerator DoCountDown (int alltime)
 	{
-		// The count only goes down while playing, so a pause holds the shown value. At exactly 10
-		// the time icon pulses once.
+		// The count only goes down while playing, so a pause holds the shown value. When the count
+		// reaches 10 the time icon pulses once, and not again while a pause holds it there.
 		while (alltime >= 0) {
-			if (alltime == 10) {
+			if (alltime == 10 && GetComponent<Text> ().text != "10") {
 				iTween.ScaleTo (GameObject.Find ("TimePic").gameObject, iTween.Hash (
                 "scale", new Vector3 (0.6f,0.6f,0.6f), 
                 "time", 0.5f,

@@ -23,7 +23,7 @@ public class unity3dAds : MonoBehaviour
 
     void Start()
     {
-        gameId = androidGameId;
+        gameId = Application.platform == RuntimePlatform.IPhonePlayer ? iosGameId : androidGameId;
         // An empty id skips Initialize entirely, so later show calls do nothing.
         if (string.IsNullOrEmpty(gameId))
         {

@@ -1,10 +1,12 @@
 // Stand-in for the ShareSDK sharing and WeChat sign-in service (cn.sharesdk.unity3d): a plain one.
-// A share prints the platform and the content that the script set and succeeds; sign-in succeeds
-// only with a WeChat account that the person running the game gives
+// A share prints the platform and the content that the script set and succeeds; an image share
+// whose file is not there fails. Sign-in succeeds only with a WeChat account that the person
+// running the game gives
 // (WECHAT_ACCOUNT=openid=...;nickname=...;headimgurl=...;unionid=...;province=...;city=...;sex=...),
 // whose fields the user info then holds. Every answer comes on a later frame.
 using System.Collections;
 using System.Collections.Generic;
+using System.IO;
 using UnityEngine;
 
 namespace cn.sharesdk.unity3d
@@ -33,6 +35,7 @@ namespace cn.sharesdk.unity3d
 	public class ShareContent
 	{
 		List<string> fields = new List<string>();
+		internal string imagePath;
 
 		void Set(string field, object value) { fields.Add(field + "=" + value); }
 		public void SetText(string text) { Set("text", text); }
@@ -44,7 +47,7 @@ namespace cn.sharesdk.unity3d
 		public void SetUrl(string url) { Set("url", url); }
 		public void SetComment(string comment) { Set("comment", comment); }
 		public void SetShareType(int type) { Set("shareType", (ContentType)type); }
-		public void SetImagePath(string path) { Set("imagePath", path); }
+		public void SetImagePath(string path) { Set("imagePath", imagePath = path); }
 
 		public override string ToString()
 		{
@@ -61,6 +64,11 @@ namespace cn.sharesdk.unity3d
 
 		public int ShareContent(PlatformType platform, ShareContent content)
 		{
+			if (content.imagePath != null && !File.Exists(content.imagePath))
+			{
+				Debug.Log("ShareSDK: share to " + platform + " failed, no image at " + content.imagePath);
+				return Answer(shareHandler, platform, ResponseState.Fail, null);
+			}
 			Debug.Log("ShareSDK: share to " + platform + "\n  " + content);
 			return Answer(shareHandler, platform, ResponseState.Success, null);
 		}

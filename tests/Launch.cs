@@ -46,7 +46,7 @@ public sealed class Launch : IDisposable
 		if (setting != null)
 			File.WriteAllText(Data + "Setting.txt", setting);
 		Application.dataPath = Dir;
-		Application.persistentDataPath = Dir;
+		Application.persistentDataPath = platform == RuntimePlatform.IPhonePlayer ? Directory.CreateDirectory(Dir + "/Documents").FullName : Dir;
 		Application.platform = platform;
 		Console.SetOut(output);
 		Example.Boot();

@@ -1,4 +1,6 @@
+using System.IO;
 using System.Linq;
+using System.Reflection;
 using UnityEngine;
 using Xunit;
 
@@ -124,6 +126,8 @@ public class MenuTests
 			game.Send("Canvas.buytimecount", "Canvas.buyrepeatcount", "wait 1");
 			Assert.Equal("1-0-4-4-0-6", game.Save);
 			Assert.Equal("x4", game.Text("TimeCount"));
+			game.Send("Canvas.addcoinSucess", "Canvas.addcoinSucess", "Canvas.buytimecount", "Canvas.buyrepeatcount", "Canvas.buyxincount", "wait 1");
+			Assert.Equal("1-0-4-5-0-6", game.Save);
 		}
 	}
 
@@ -140,6 +144,19 @@ public class MenuTests
 			game.Send("Canvas.addcoinFaid");
 			Assert.Contains("充值失败", game.Log);
 			Assert.Equal("1-150-3-3-0-6", game.Save);
+		}
+	}
+
+	[Fact]
+	public void AnIPhoneKeepsTheFilesInDocumentsAndUsesTheIosAdId()
+	{
+		using (Launch game = new Launch(null, null, RuntimePlatform.IPhonePlayer))
+		{
+			game.Send("Canvas.turnHard");
+			Assert.Equal("1-0", File.ReadAllText(Application.persistentDataPath + "/Setting.txt").Trim());
+			Assert.Equal("1-0-3-3-0-6", File.ReadAllText(Application.persistentDataPath + "/MyText.txt").Trim());
+			Assert.StartsWith("Initialize Unity Ads using Game ID YOUR_IOS_GAME_ID", game.Log);
+			Assert.Equal("YOUR_IOS_GAME_ID", typeof(UiControll).GetField("gameId", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(GameObject.Find("Canvas").GetComponent<UiControll>()));
 		}
 	}
 
